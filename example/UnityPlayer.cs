@@ -111,11 +111,11 @@ public class UnityPlayer
         Send("FixedUpdate");
         //A trigger is entered when two colliders' boxes begin to overlap
         var now = new HashSet<(GameObject, GameObject)>();
-        foreach (var a in Active()) {
-            foreach (var b in Active()) {
-                if (a != b && a.GetComponent<Collider2D>() != null && b.GetComponent<Collider2D>() is Collider2D other
-                    && Overlap(a.transform, b.transform) && now.Add((a, b)) && !touching.Contains((a, b))) {
-                    a.SendMessage("OnTriggerEnter2D", other);
+        var colliders = Active().Where(gameObject => gameObject.GetComponent<Collider2D>() != null).ToList();
+        foreach (var a in colliders) {
+            foreach (var b in colliders) {
+                if (a != b && Overlap(a.transform, b.transform) && now.Add((a, b)) && !touching.Contains((a, b))) {
+                    a.SendMessage("OnTriggerEnter2D", b.GetComponent<Collider2D>());
                 }
             }
         }
