@@ -16,7 +16,6 @@ public class ball : MonoBehaviour {
     {
         direction = Vector2.one.normalized;
         originalpos = transform.position;
-        direction = Vector2.one.normalized;
 
         // Ball is a square, get size of its side
         radius = transform.localScale.x / 2;
