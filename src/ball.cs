@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UIElements;
 
 public class ball : MonoBehaviour {
     public static float speed = 10;

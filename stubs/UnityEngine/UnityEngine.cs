@@ -142,9 +142,3 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(int sceneBuildIndex) => sceneToLoad = sceneBuildIndex;
     }
 }
-
-//Only lets ball.cs keep its using
-namespace UnityEngine.UIElements
-{
-    internal class Empty { }
-}
